@@ -455,6 +455,25 @@ namespace sdkrtv2
         }
 
         /// <summary>
+        /// Appends one binder per native entry; the strings go through the ASCII conversion, like
+        /// the nickname and avatar URL.
+        /// </summary>
+        private unsafe static void fill_binder_list(System.Collections.Generic.IList<TX_BINDER_INFO_CS> list, _device_binder_info* p_binder_list, int n_count)
+        {
+            for (int i = 0; i < n_count; i++)
+            {
+                TX_BINDER_INFO_CS binder = new TX_BINDER_INFO_CS();
+                binder.Setuser_name(Module1.StringFromAscIIChars(p_binder_list[i].user_name));
+                binder.Setnick_name(Module1.StringFromAscIIChars(p_binder_list[i].nick_name));
+                binder.Setgender(p_binder_list[i].gender);
+                binder.Sethead_url(Module1.StringFromAscIIChars(p_binder_list[i].head_url));
+                binder.Settype(p_binder_list[i].type);
+                binder.Setremark(Module1.StringFromAscIIChars(p_binder_list[i].remark));
+                list.Add(binder);
+            }
+        }
+
+        /// <summary>
         /// The message body is decoded as UTF-8, while the tag, file and function names go through
         /// the ASCII conversion. Swapping the two would garble non-ASCII log text.
         /// </summary>
