@@ -1,6 +1,8 @@
 // Stand-in for the native device SDK, which talks to a device's cloud service and cannot be had
-// here. It keeps the device's state in fields and answers 0 for success.
+// here. It keeps the device's state in fields, answers 0 for success, and reports new QR codes
+// and binder lists through ClassDeviceSDK as the SDK does.
 using System;
+using sdkrtv2;
 
 /// <summary>
 /// One bound user as the native SDK hands it over.
@@ -34,8 +36,15 @@ internal static unsafe partial class Module1
         return 0;
     }
 
+    /// <summary>
+    /// Each call makes a new code, valid for five minutes, and reports it as the device does.
+    /// </summary>
     internal static int device_refresh_dynamic_qr_code()
     {
+        uint expire_in = 300;
+        uint expire_time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds() + expire_in;
+        string code = Guid.NewGuid().ToString("N");
+        ClassDeviceSDK.raise_callBackOnQrCodeRefresh(0, code, expire_time, expire_in);
         return 0;
     }
 
@@ -52,8 +61,12 @@ internal static unsafe partial class Module1
         return uin;
     }
 
+    /// <summary>
+    /// The device holds no binder afterwards, and reports the empty list.
+    /// </summary>
     internal static int device_erase_all_binders()
     {
+        ClassDeviceSDK.on_binder_list_change(0, null, 0);
         return 0;
     }
 

@@ -159,5 +159,83 @@ namespace sdkrtv2.Tests
             Assert.Equal("voice-2", uploadId);
             Assert.Equal(14, uploadResult);
         }
+
+        [Fact]
+        public void EachQrCodeRefreshReportsANewCode()
+        {
+            List<string> codes = new List<string>();
+            CallBackOnQrCodeRefresh handler = (code, qr_code, expire_time, expire_in) => codes.Add(qr_code);
+            ClassDeviceSDK sdk = new ClassDeviceSDK();
+            ClassDeviceSDK.callBackOnQrCodeRefresh += handler;
+            int first = sdk._device_refresh_qr_code();
+            int second = sdk._device_refresh_qr_code();
+            ClassDeviceSDK.callBackOnQrCodeRefresh -= handler;
+
+            Assert.Equal(0, first);
+            Assert.Equal(0, second);
+            Assert.Equal(2, codes.Count);
+            Assert.False(string.IsNullOrEmpty(codes[0]));
+            Assert.NotEqual(codes[0], codes[1]);
+        }
+
+        [Fact]
+        public void EraseAllBindersReportsAnEmptyList()
+        {
+            IList<TX_BINDER_INFO_CS> binders = null;
+            CallBackOnBinderListChange handler = (code, list) => binders = list;
+            ClassDeviceSDK.callBackOnBinderListChange += handler;
+            int result = new ClassDeviceSDK()._device_erase_all_binders();
+            ClassDeviceSDK.callBackOnBinderListChange -= handler;
+
+            Assert.Equal(0, result);
+            Assert.Empty(binders);
+        }
+
+        [Fact]
+        public void CmdRequestKeepsVoiceIdCodeAndUtf8Json()
+        {
+            string voiceId = null, json = null;
+            int errorCode = 0;
+            CallBackOnRequestCMD handler = (id, code, text) => { voiceId = id; errorCode = code; json = text; };
+            fixed (byte* id = "voice-3\0"u8, text = "{\"text\":\"你好 ü\"}\0"u8)
+            {
+                ClassDeviceSDK.callBackOnRequestCMD += handler;
+                ClassDeviceSDK.on_cmd_request_callback((sbyte*)id, -5, (sbyte*)text);
+                ClassDeviceSDK.callBackOnRequestCMD -= handler;
+            }
+
+            Assert.Equal("voice-3", voiceId);
+            Assert.Equal(-5, errorCode);
+            Assert.Equal("{\"text\":\"你好 ü\"}", json);
+        }
+
+        [Fact]
+        public void RequestAnswersFalseWithoutHandlerAndTheHandlersAnswerWithOne()
+        {
+            TXCA_PARAM_RESPONSE_CS response = new TXCA_PARAM_RESPONSE_CS();
+            TXCA_PARAM_RESPONSE_CS received = null;
+            CallBackOnRequest handler = (voice_id, event_type, state, extend_info, extend_info_length) => { received = state; return true; };
+
+            Assert.False(ClassDeviceSDK.raise_callBackOnRequest("voice-4", default(TXCA_EVENT_CS), response, null, 0));
+            ClassDeviceSDK.callBackOnRequest += handler;
+            bool answer = ClassDeviceSDK.raise_callBackOnRequest("voice-4", default(TXCA_EVENT_CS), response, null, 0);
+            ClassDeviceSDK.callBackOnRequest -= handler;
+
+            Assert.True(answer);
+            Assert.Same(response, received);
+        }
+
+        [Fact]
+        public void BinderVerifyHandsOnItsBinder()
+        {
+            TX_BINDER_INFO_CS binder = new TX_BINDER_INFO_CS();
+            TX_BINDER_INFO_CS received = null;
+            CallBackOnBinderVerify handler = info => received = info;
+            ClassDeviceSDK.callBackOnBinderVerify += handler;
+            ClassDeviceSDK.raise_callBackOnBinderVerify(binder);
+            ClassDeviceSDK.callBackOnBinderVerify -= handler;
+
+            Assert.Same(binder, received);
+        }
     }
 }

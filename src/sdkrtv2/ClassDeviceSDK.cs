@@ -243,7 +243,7 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnBinderVerify(TX_BINDER_INFO_CS value0)
+        public static void raise_callBackOnBinderVerify(TX_BINDER_INFO_CS value0)
         {
             CallBackOnBinderVerify callbackOnBinderVerify = ClassDeviceSDK.binderVerifyHandler;
             if (callbackOnBinderVerify != null)
@@ -266,7 +266,7 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnQrCodeRefresh(int value0, string value1, uint value2, uint value3)
+        public static void raise_callBackOnQrCodeRefresh(int value0, string value1, uint value2, uint value3)
         {
             CallBackOnQrCodeRefresh callbackOnQrCodeRefresh = ClassDeviceSDK.qrCodeRefreshHandler;
             if (callbackOnQrCodeRefresh != null)
@@ -313,7 +313,7 @@ namespace sdkrtv2
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        protected static bool raise_callBackOnRequest(string value0, TXCA_EVENT_CS value1, TXCA_PARAM_RESPONSE_CS value2, string value3, uint value4)
+        public static bool raise_callBackOnRequest(string value0, TXCA_EVENT_CS value1, TXCA_PARAM_RESPONSE_CS value2, string value3, uint value4)
         {
             CallBackOnRequest callbackOnRequest = ClassDeviceSDK.requestHandler;
             // With no subscriber this returns false. With several subscribers a multicast delegate
@@ -524,7 +524,7 @@ namespace sdkrtv2
         /// The JSON payload is decoded as UTF-8 and the voice id as ASCII; the error code is passed
         /// on to subscribers unchanged.
         /// </summary>
-        private unsafe static void on_cmd_request_callback(sbyte* voice_id, int xiaowei_err_code, sbyte* json)
+        public unsafe static void on_cmd_request_callback(sbyte* voice_id, int xiaowei_err_code, sbyte* json)
         {
             string all_json = Module1.UTF8_To_Managed_Str(json);
             string voice_id2 = Module1.StringFromAscIIChars(voice_id);
