@@ -22,7 +22,7 @@ public unsafe struct _device_binder_info
     public sbyte* remark;
 }
 
-internal static unsafe partial class Module1
+internal static unsafe partial class NativeMethods
 {
     internal static bool uninitialized;
 

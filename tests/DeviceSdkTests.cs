@@ -29,8 +29,8 @@ namespace sdkrtv2.Tests
             Assert.Equal(0, sdk._xiaowei_set_device_availability(-1));
             Assert.Equal(0, sdk._xiaowei_enable_V2A(true));
 
-            Assert.Equal(4294967295u, Module1.device_availability);
-            Assert.True(Module1.v2a_enabled);
+            Assert.Equal(4294967295u, NativeMethods.device_availability);
+            Assert.True(NativeMethods.v2a_enabled);
         }
 
         [Fact]

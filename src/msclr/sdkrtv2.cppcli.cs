@@ -24,7 +24,8 @@ namespace msclr
         }
 
         /// <summary>
-        /// This type owns a native pointer and releases it through Module1.atq on dispose.
+        /// This type owns a native pointer and releases it through NativeMethods.FreeNative on
+        /// dispose.
         /// </summary>
         class NativeHandleOwner : context_node_base, IDisposable
         {
@@ -32,7 +33,7 @@ namespace msclr
 
             private unsafe void ReleaseNative ()
             {
-                Module1.atq(_ptr);
+                NativeMethods.FreeNative(_ptr);
                 // KeepAlive keeps this object reachable until the native call returns, so it
                 // cannot be finalized while _ptr is still in use.
                 GC.KeepAlive(this);
@@ -47,7 +48,7 @@ namespace msclr
             {
                 if (disposing)
                 {
-                    Module1.atq(_ptr);
+                    NativeMethods.FreeNative(_ptr);
                     // This does the same as ReleaseNative, and it also holds the object alive
                     // across the native call.
                     GC.KeepAlive(this);

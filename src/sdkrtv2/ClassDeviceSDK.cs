@@ -8,7 +8,7 @@ namespace sdkrtv2
     {
         public int _device_uninit()
         {
-            int result = Module1.device_uninit();
+            int result = NativeMethods.device_uninit();
             // Keeps this instance reachable until the native call returns, so the collector cannot
             // finalize it while the call is still running. Every instance wrapper here follows the
             // same pattern.
@@ -18,21 +18,21 @@ namespace sdkrtv2
 
         public int _device_refresh_qr_code()
         {
-            int result = Module1.device_refresh_dynamic_qr_code();
+            int result = NativeMethods.device_refresh_dynamic_qr_code();
             GC.KeepAlive(this);
             return result;
         }
 
         public ulong _device_get_uin()
         {
-            ulong result = Module1.device_get_uin();
+            ulong result = NativeMethods.device_get_uin();
             GC.KeepAlive(this);
             return result;
         }
 
         public int _device_erase_all_binders()
         {
-            int result = Module1.device_erase_all_binders();
+            int result = NativeMethods.device_erase_all_binders();
             GC.KeepAlive(this);
             return result;
         }
@@ -43,7 +43,7 @@ namespace sdkrtv2
         /// </summary>
         public int _xiaowei_enable_V2A([MarshalAs(UnmanagedType.U1)] bool enable)
         {
-            int result = Module1.xiaowei_enable_v2a(enable);
+            int result = NativeMethods.xiaowei_enable_v2a(enable);
             GC.KeepAlive(this);
             return result;
         }
@@ -52,7 +52,7 @@ namespace sdkrtv2
         {
             // The signed argument is reinterpreted as unsigned, so a negative availability arrives
             // natively as a large value; for example -1 becomes 4294967295.
-            int result = Module1.xiaowei_set_device_availability((uint)availability);
+            int result = NativeMethods.xiaowei_set_device_availability((uint)availability);
             GC.KeepAlive(this);
             return result;
         }
@@ -392,7 +392,7 @@ namespace sdkrtv2
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe static bool on_net_delay_callback(sbyte* voice_id, ulong time)
         {
-            string voice_id2 = Module1.StringFromAscIIChars(voice_id);
+            string voice_id2 = NativeMethods.StringFromAscIIChars(voice_id);
             byte result;
             CallBackOnNetDelay callbackOnNetDelay;
             // The field is read once into a local, so a concurrent unsubscribe between the null
@@ -417,7 +417,7 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void on_nickname_update(int error_code, sbyte* nickname, int nickname_length)
         {
-            string str = Module1.StringFromAscIIChars(nickname);
+            string str = NativeMethods.StringFromAscIIChars(nickname);
             CallBackOnNicknameUpdate callbackOnNicknameUpdate = ClassDeviceSDK.nicknameUpdateHandler;
             if (callbackOnNicknameUpdate != null)
             {
@@ -431,7 +431,7 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void on_avatar_update(int error_code, sbyte* avatar_url, int url_length)
         {
-            string str = Module1.StringFromAscIIChars(avatar_url);
+            string str = NativeMethods.StringFromAscIIChars(avatar_url);
             CallBackOnAvatarUpdate callbackOnAvatarUpdate = ClassDeviceSDK.avatarUpdateHandler;
             if (callbackOnAvatarUpdate != null)
             {
@@ -463,12 +463,12 @@ namespace sdkrtv2
             for (int i = 0; i < n_count; i++)
             {
                 TX_BINDER_INFO_CS binder = new TX_BINDER_INFO_CS();
-                binder.Setuser_name(Module1.StringFromAscIIChars(p_binder_list[i].user_name));
-                binder.Setnick_name(Module1.StringFromAscIIChars(p_binder_list[i].nick_name));
+                binder.Setuser_name(NativeMethods.StringFromAscIIChars(p_binder_list[i].user_name));
+                binder.Setnick_name(NativeMethods.StringFromAscIIChars(p_binder_list[i].nick_name));
                 binder.Setgender(p_binder_list[i].gender);
-                binder.Sethead_url(Module1.StringFromAscIIChars(p_binder_list[i].head_url));
+                binder.Sethead_url(NativeMethods.StringFromAscIIChars(p_binder_list[i].head_url));
                 binder.Settype(p_binder_list[i].type);
-                binder.Setremark(Module1.StringFromAscIIChars(p_binder_list[i].remark));
+                binder.Setremark(NativeMethods.StringFromAscIIChars(p_binder_list[i].remark));
                 list.Add(binder);
             }
         }
@@ -479,10 +479,10 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void on_device_log(int level, sbyte* tag, sbyte* filename, int line, sbyte* funcname, sbyte* data)
         {
-            string data2 = Module1.UTF8_To_Managed_Str(data);
-            string funcname2 = Module1.StringFromAscIIChars(funcname);
-            string filename2 = Module1.StringFromAscIIChars(filename);
-            string tag2 = Module1.StringFromAscIIChars(tag);
+            string data2 = NativeMethods.UTF8_To_Managed_Str(data);
+            string funcname2 = NativeMethods.StringFromAscIIChars(funcname);
+            string filename2 = NativeMethods.StringFromAscIIChars(filename);
+            string tag2 = NativeMethods.StringFromAscIIChars(tag);
             CallBackOnLog callbackOnLog = ClassDeviceSDK.logHandler;
             if (callbackOnLog != null)
             {
@@ -508,7 +508,7 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void xiaowei_upload_data_callback(sbyte* voice_id, int result)
         {
-            string voice_id2 = Module1.StringFromAscIIChars(voice_id);
+            string voice_id2 = NativeMethods.StringFromAscIIChars(voice_id);
             CallBackOnXiaoweiUploadData callbackOnXiaoweiUploadData = ClassDeviceSDK.uploadDataHandler;
             if (callbackOnXiaoweiUploadData != null)
             {
@@ -526,8 +526,8 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void on_cmd_request_callback(sbyte* voice_id, int xiaowei_err_code, sbyte* json)
         {
-            string all_json = Module1.UTF8_To_Managed_Str(json);
-            string voice_id2 = Module1.StringFromAscIIChars(voice_id);
+            string all_json = NativeMethods.UTF8_To_Managed_Str(json);
+            string voice_id2 = NativeMethods.StringFromAscIIChars(voice_id);
             CallBackOnRequestCMD callbackOnRequestCMD = ClassDeviceSDK.requestCmdHandler;
             if (callbackOnRequestCMD != null)
             {

@@ -6,7 +6,7 @@ using System.Text;
 /// The module's string and memory helpers; the native SDK's calls are the other part of this
 /// class.
 /// </summary>
-internal static unsafe partial class Module1
+internal static unsafe partial class NativeMethods
 {
     /// <summary>
     /// Reads up to the terminating zero as ASCII, so every byte above 0x7F becomes '?'.
@@ -28,7 +28,7 @@ internal static unsafe partial class Module1
     /// <summary>
     /// Frees a block from Marshal's HGlobal allocation; a null pointer is left alone.
     /// </summary>
-    internal static void atq(sbyte* block)
+    internal static void FreeNative(sbyte* block)
     {
         Marshal.FreeHGlobal((IntPtr)block);
     }
