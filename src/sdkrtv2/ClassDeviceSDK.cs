@@ -79,7 +79,7 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnNetStatusChange(int value0)
+        protected static void raise_callBackOnNetStatusChange(int status)
         {
             // The handler is copied to a local before the null check so the check and the call see
             // the same delegate, even if another thread unsubscribes in between. All raise_
@@ -87,7 +87,7 @@ namespace sdkrtv2
             CallBackOnNetStatusChange callbackOnNetStatusChange = ClassDeviceSDK.netStatusChangeHandler;
             if (callbackOnNetStatusChange != null)
             {
-                callbackOnNetStatusChange(value0);
+                callbackOnNetStatusChange(status);
             }
         }
 
@@ -105,12 +105,12 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnLoginComplete(int value0)
+        protected static void raise_callBackOnLoginComplete(int error_code)
         {
             CallBackOnLoginComplete callbackOnLoginComplete = ClassDeviceSDK.loginCompleteHandler;
             if (callbackOnLoginComplete != null)
             {
-                callbackOnLoginComplete(value0);
+                callbackOnLoginComplete(error_code);
             }
         }
 
@@ -128,12 +128,12 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnXiaoweiUploadData(string value0, int value1)
+        protected static void raise_callBackOnXiaoweiUploadData(string voice_id, int result)
         {
             CallBackOnXiaoweiUploadData callbackOnXiaoweiUploadData = ClassDeviceSDK.uploadDataHandler;
             if (callbackOnXiaoweiUploadData != null)
             {
-                callbackOnXiaoweiUploadData(value0, value1);
+                callbackOnXiaoweiUploadData(voice_id, result);
             }
         }
 
@@ -151,12 +151,12 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnLogOutComplete(int value0)
+        protected static void raise_callBackOnLogOutComplete(int error_code)
         {
             CallBackOnLogOutComplete callbackOnLogOutComplete = ClassDeviceSDK.logOutCompleteHandler;
             if (callbackOnLogOutComplete != null)
             {
-                callbackOnLogOutComplete(value0);
+                callbackOnLogOutComplete(error_code);
             }
         }
 
@@ -174,12 +174,12 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnNicknameUpdate(int value0, string value1)
+        protected static void raise_callBackOnNicknameUpdate(int error_code, string nickname)
         {
             CallBackOnNicknameUpdate callbackOnNicknameUpdate = ClassDeviceSDK.nicknameUpdateHandler;
             if (callbackOnNicknameUpdate != null)
             {
-                callbackOnNicknameUpdate(value0, value1);
+                callbackOnNicknameUpdate(error_code, nickname);
             }
         }
 
@@ -197,12 +197,12 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnAvatarUpdate(int value0, string value1)
+        protected static void raise_callBackOnAvatarUpdate(int error_code, string avatar_url)
         {
             CallBackOnAvatarUpdate callbackOnAvatarUpdate = ClassDeviceSDK.avatarUpdateHandler;
             if (callbackOnAvatarUpdate != null)
             {
-                callbackOnAvatarUpdate(value0, value1);
+                callbackOnAvatarUpdate(error_code, avatar_url);
             }
         }
 
@@ -220,12 +220,12 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnBinderListChange(int value0, System.Collections.Generic.IList<TX_BINDER_INFO_CS> value1)
+        protected static void raise_callBackOnBinderListChange(int error_code, System.Collections.Generic.IList<TX_BINDER_INFO_CS> binder_list)
         {
             CallBackOnBinderListChange callbackOnBinderListChange = ClassDeviceSDK.binderListChangeHandler;
             if (callbackOnBinderListChange != null)
             {
-                callbackOnBinderListChange(value0, value1);
+                callbackOnBinderListChange(error_code, binder_list);
             }
         }
 
@@ -243,12 +243,12 @@ namespace sdkrtv2
             }
         }
 
-        public static void raise_callBackOnBinderVerify(TX_BINDER_INFO_CS value0)
+        public static void raise_callBackOnBinderVerify(TX_BINDER_INFO_CS binder_info)
         {
             CallBackOnBinderVerify callbackOnBinderVerify = ClassDeviceSDK.binderVerifyHandler;
             if (callbackOnBinderVerify != null)
             {
-                callbackOnBinderVerify(value0);
+                callbackOnBinderVerify(binder_info);
             }
         }
 
@@ -266,12 +266,12 @@ namespace sdkrtv2
             }
         }
 
-        public static void raise_callBackOnQrCodeRefresh(int value0, string value1, uint value2, uint value3)
+        public static void raise_callBackOnQrCodeRefresh(int error_code, string qr_code, uint expire_time, uint expire_in)
         {
             CallBackOnQrCodeRefresh callbackOnQrCodeRefresh = ClassDeviceSDK.qrCodeRefreshHandler;
             if (callbackOnQrCodeRefresh != null)
             {
-                callbackOnQrCodeRefresh(value0, value1, value2, value3);
+                callbackOnQrCodeRefresh(error_code, qr_code, expire_time, expire_in);
             }
         }
 
@@ -289,12 +289,12 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnLog(int value0, string value1, string value2, int value3, string value4, string value5)
+        protected static void raise_callBackOnLog(int level, string tag, string filename, int line, string funcname, string data)
         {
             CallBackOnLog callbackOnLog = ClassDeviceSDK.logHandler;
             if (callbackOnLog != null)
             {
-                callbackOnLog(value0, value1, value2, value3, value4, value5);
+                callbackOnLog(level, tag, filename, line, funcname, data);
             }
         }
 
@@ -313,12 +313,12 @@ namespace sdkrtv2
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public static bool raise_callBackOnRequest(string value0, TXCA_EVENT_CS value1, TXCA_PARAM_RESPONSE_CS value2, string value3, uint value4)
+        public static bool raise_callBackOnRequest(string voice_id, TXCA_EVENT_CS event_type, TXCA_PARAM_RESPONSE_CS response, string extend_info, uint extend_info_length)
         {
             CallBackOnRequest callbackOnRequest = ClassDeviceSDK.requestHandler;
             // With no subscriber this returns false. With several subscribers a multicast delegate
             // returns only the last handler's result, so earlier handlers' answers are discarded.
-            return callbackOnRequest != null && callbackOnRequest(value0, value1, value2, value3, value4);
+            return callbackOnRequest != null && callbackOnRequest(voice_id, event_type, response, extend_info, extend_info_length);
         }
 
         public static event CallBackOnNetDelay callBackOnNetDelay
@@ -336,12 +336,12 @@ namespace sdkrtv2
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        protected static bool raise_callBackOnNetDelay(string value0, ulong value1)
+        protected static bool raise_callBackOnNetDelay(string voice_id, ulong time)
         {
             CallBackOnNetDelay callbackOnNetDelay = ClassDeviceSDK.netDelayHandler;
             // Same rule as the request event: false with no subscriber, and only the last
             // subscriber's result counts.
-            return callbackOnNetDelay != null && callbackOnNetDelay(value0, value1);
+            return callbackOnNetDelay != null && callbackOnNetDelay(voice_id, time);
         }
 
         public static event CallBackOnRequestCMD callBackOnRequestCMD
@@ -358,12 +358,12 @@ namespace sdkrtv2
             }
         }
 
-        protected static void raise_callBackOnRequestCMD(string value0, int value1, string value2)
+        protected static void raise_callBackOnRequestCMD(string voice_id, int xiaowei_err_code, string json)
         {
             CallBackOnRequestCMD callbackOnRequestCMD = ClassDeviceSDK.requestCmdHandler;
             if (callbackOnRequestCMD != null)
             {
-                callbackOnRequestCMD(value0, value1, value2);
+                callbackOnRequestCMD(voice_id, xiaowei_err_code, json);
             }
         }
 
@@ -392,14 +392,14 @@ namespace sdkrtv2
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe static bool on_net_delay_callback(sbyte* voice_id, ulong time)
         {
-            string voice_id2 = NativeMethods.StringFromAscIIChars(voice_id);
+            string managed_voice_id = NativeMethods.StringFromAscIIChars(voice_id);
             byte result;
             CallBackOnNetDelay callbackOnNetDelay;
             // The field is read once into a local, so a concurrent unsubscribe between the null
             // test and the call cannot turn this into a null invocation.
             if ((callbackOnNetDelay = ClassDeviceSDK.netDelayHandler) != null)
             {
-                bool flag = callbackOnNetDelay(voice_id2, time);
+                bool flag = callbackOnNetDelay(managed_voice_id, time);
                 // The result is narrowed to a byte and compared with zero so the value crossing
                 // back to native code is always 0 or 1, matching the one-byte return marshalling.
                 result = (byte)(flag ? 1 : 0);
@@ -417,11 +417,11 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void on_nickname_update(int error_code, sbyte* nickname, int nickname_length)
         {
-            string str = NativeMethods.StringFromAscIIChars(nickname);
+            string managed_nickname = NativeMethods.StringFromAscIIChars(nickname);
             CallBackOnNicknameUpdate callbackOnNicknameUpdate = ClassDeviceSDK.nicknameUpdateHandler;
             if (callbackOnNicknameUpdate != null)
             {
-                callbackOnNicknameUpdate(error_code, str);
+                callbackOnNicknameUpdate(error_code, managed_nickname);
             }
         }
 
@@ -431,11 +431,11 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void on_avatar_update(int error_code, sbyte* avatar_url, int url_length)
         {
-            string str = NativeMethods.StringFromAscIIChars(avatar_url);
+            string managed_avatar_url = NativeMethods.StringFromAscIIChars(avatar_url);
             CallBackOnAvatarUpdate callbackOnAvatarUpdate = ClassDeviceSDK.avatarUpdateHandler;
             if (callbackOnAvatarUpdate != null)
             {
-                callbackOnAvatarUpdate(error_code, str);
+                callbackOnAvatarUpdate(error_code, managed_avatar_url);
             }
         }
 
@@ -479,14 +479,14 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void on_device_log(int level, sbyte* tag, sbyte* filename, int line, sbyte* funcname, sbyte* data)
         {
-            string data2 = NativeMethods.UTF8_To_Managed_Str(data);
-            string funcname2 = NativeMethods.StringFromAscIIChars(funcname);
-            string filename2 = NativeMethods.StringFromAscIIChars(filename);
-            string tag2 = NativeMethods.StringFromAscIIChars(tag);
+            string managed_data = NativeMethods.UTF8_To_Managed_Str(data);
+            string managed_funcname = NativeMethods.StringFromAscIIChars(funcname);
+            string managed_filename = NativeMethods.StringFromAscIIChars(filename);
+            string managed_tag = NativeMethods.StringFromAscIIChars(tag);
             CallBackOnLog callbackOnLog = ClassDeviceSDK.logHandler;
             if (callbackOnLog != null)
             {
-                callbackOnLog(level, tag2, filename2, line, funcname2, data2);
+                callbackOnLog(level, managed_tag, managed_filename, line, managed_funcname, managed_data);
             }
         }
 
@@ -508,11 +508,11 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void xiaowei_upload_data_callback(sbyte* voice_id, int result)
         {
-            string voice_id2 = NativeMethods.StringFromAscIIChars(voice_id);
+            string managed_voice_id = NativeMethods.StringFromAscIIChars(voice_id);
             CallBackOnXiaoweiUploadData callbackOnXiaoweiUploadData = ClassDeviceSDK.uploadDataHandler;
             if (callbackOnXiaoweiUploadData != null)
             {
-                callbackOnXiaoweiUploadData(voice_id2, result);
+                callbackOnXiaoweiUploadData(managed_voice_id, result);
             }
         }
 
@@ -526,12 +526,12 @@ namespace sdkrtv2
         /// </summary>
         public unsafe static void on_cmd_request_callback(sbyte* voice_id, int xiaowei_err_code, sbyte* json)
         {
-            string all_json = NativeMethods.UTF8_To_Managed_Str(json);
-            string voice_id2 = NativeMethods.StringFromAscIIChars(voice_id);
+            string managed_json = NativeMethods.UTF8_To_Managed_Str(json);
+            string managed_voice_id = NativeMethods.StringFromAscIIChars(voice_id);
             CallBackOnRequestCMD callbackOnRequestCMD = ClassDeviceSDK.requestCmdHandler;
             if (callbackOnRequestCMD != null)
             {
-                callbackOnRequestCMD(voice_id2, xiaowei_err_code, all_json);
+                callbackOnRequestCMD(managed_voice_id, xiaowei_err_code, managed_json);
             }
         }
 
