@@ -83,9 +83,8 @@ namespace msclr
             {
                 // StringToHGlobalUni returns zero for a null string, so a null input gives the
                 // caller a null pointer and leaves nothing to free.
-                nint s = Marshal.StringToHGlobalUni(_from_object);
-                _ip = s;
-                *_to_object = (char*)((IntPtr)_ip).ToPointer();
+                _ip = Marshal.StringToHGlobalUni(_from_object);
+                *_to_object = (char*)_ip;
             }
 
             /// <summary>
@@ -796,10 +795,7 @@ namespace sdkrtv2
             {
                 do
                 {
-                    // The reference points into the new array, so assigning through it fills the
-                    // copy and leaves the source alone.
-                    ref byte current = ref raw_data[i];
-                    current = val[i];
+                    raw_data[i] = val[i];
                     i = i + 1;
                 }
                 while (i < val.Length);

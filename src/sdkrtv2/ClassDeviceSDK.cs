@@ -393,22 +393,19 @@ namespace sdkrtv2
         public unsafe static bool on_net_delay_callback(sbyte* voice_id, ulong time)
         {
             string managed_voice_id = NativeMethods.StringFromAscIIChars(voice_id);
-            byte result;
+            bool result;
             CallBackOnNetDelay callbackOnNetDelay;
             // The field is read once into a local, so a concurrent unsubscribe between the null
             // test and the call cannot turn this into a null invocation.
             if ((callbackOnNetDelay = ClassDeviceSDK.netDelayHandler) != null)
             {
-                bool flag = callbackOnNetDelay(managed_voice_id, time);
-                // The result is narrowed to a byte and compared with zero so the value crossing
-                // back to native code is always 0 or 1, matching the one-byte return marshalling.
-                result = (byte)(flag ? 1 : 0);
+                result = callbackOnNetDelay(managed_voice_id, time);
             }
             else
             {
-                result = 0;
+                result = false;
             }
-            return result != 0;
+            return result;
         }
 
         /// <summary>
