@@ -3,8 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 
 /// <summary>
-/// The module's string and memory helpers; the native SDK's calls are the other part of this
-/// class.
+/// String and memory helpers; the native SDK's calls are the other part of this class.
 /// </summary>
 internal static unsafe partial class NativeMethods
 {
